@@ -1,0 +1,7 @@
+/// <summary>
+/// INVITATION_TYPE_REAL_TIME is 0, the value of an unset field.
+/// </summary>
+public enum GP_InvitationType {
+	INVITATION_TYPE_REAL_TIME,
+	INVITATION_TYPE_TURN_BASED
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// These are plain int constants rather than an enum, so callers pass raw slot numbers 0 to 3.
+/// </summary>
+public static class GoogleCloudSlot {
+	public const int SLOT_0 = 0;
+	public const int SLOT_1 = 1;
+	public const int SLOT_2 = 2;
+	public const int SLOT_3 = 3;
+}
