@@ -33,7 +33,7 @@ namespace UnityEngine {
 
 		/// The active camera tagged MainCamera.
 		public static Camera main {
-			get { return Host.objects.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
+			get { return FindObjectsOfType<Camera>().FirstOrDefault(c => c.gameObject.tag == "MainCamera" && c.enabled); }
 		}
 
 		public Vector3 WorldToViewportPoint(Vector3 p) {

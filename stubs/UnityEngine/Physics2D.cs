@@ -75,7 +75,7 @@ namespace UnityEngine {
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
 
 		static List<Collider2D> Colliders() {
-			return Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
+			return Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToList();
 		}
 
 		/// The nearest enabled collider on a layer in layerMask that the segment crosses.
@@ -105,7 +105,7 @@ namespace UnityEngine {
 		}
 
 		internal static void Step() {
-			foreach (Rigidbody2D body in Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody2D>()).ToList()) {
+			foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>()) {
 				body.transform.position = body.transform.position + (Vector3)body.velocity * Host.fixedStep;
 				body.transform.rotation = Quaternion.Euler(0f, 0f, body.transform.rotation.eulerAngles.z + body.angularVelocity * Host.fixedStep);
 			}
