@@ -176,7 +176,6 @@ namespace UnityEngine {
 
 		/// Frame time times timeScale in Update and LateUpdate; the fixed step in FixedUpdate.
 		public static float deltaTime { get { return Host.inFixedStep ? Host.fixedStep : Host.frameTime * timeScale; } }
-		public static float time { get { return (float)Host.time; } }
 	}
 
 	public enum KeyCode { Escape }

@@ -45,12 +45,10 @@ namespace UnityEngine {
 
 	public class Collision2D {
 		public GameObject gameObject;
-		public Collider2D collider;
 	}
 
 	public struct RaycastHit2D {
 		public Collider2D collider;
-		public Vector2 point;
 	}
 
 	public struct JointMotor2D {
@@ -89,7 +87,6 @@ namespace UnityEngine {
 				if (Slab(start.x, end.x, min.x, max.x, ref enter, ref exit) && Slab(start.y, end.y, min.y, max.y, ref enter, ref exit) && enter < nearest) {
 					nearest = enter;
 					hit.collider = c;
-					hit.point = new Vector2(start.x + (end.x - start.x) * enter, start.y + (end.y - start.y) * enter);
 				}
 			}
 			return hit;
@@ -129,7 +126,7 @@ namespace UnityEngine {
 
 		static void Contact(Collider2D self, Collider2D other) {
 			if (!self || !other) return;
-			object arg = self.isTrigger || other.isTrigger ? other : new Collision2D { gameObject = other.gameObject, collider = other };
+			object arg = self.isTrigger || other.isTrigger ? other : new Collision2D { gameObject = other.gameObject };
 			string message = arg is Collider2D ? "OnTriggerEnter2D" : "OnCollisionEnter2D";
 			foreach (Component c in self.gameObject.components.ToArray()) {
 				if (c is MonoBehaviour m && m.awoken && m.enabled) m.Send(message, arg);
