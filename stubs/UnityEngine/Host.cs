@@ -54,7 +54,7 @@ namespace UnityEngine {
 			Send("Update");
 			afterUpdate?.Invoke();
 			foreach (Coroutine c in coroutines.ToArray()) {
-				if (c.frame < frameCount && time >= c.resumeAt - 1e-6) Step(c);
+				if (c.frame < frameCount && time >= c.resumeAt - 1e-6 && coroutines.Contains(c)) Step(c);
 			}
 			Send("LateUpdate");
 			foreach (Object o in pendingDestroy.ToArray()) Kill(o);
@@ -122,8 +122,20 @@ namespace UnityEngine {
 		internal static void WakeComponent(Component c) {
 			if (c.awoken) return;
 			c.awoken = true;
-			if (c is MonoBehaviour m) m.Send("Awake");
+			if (c is MonoBehaviour m) {
+				m.Send("Awake");
+				if (m.enabled) m.Send("OnEnable");
+			}
 			if (c is AudioSource source && source.playOnAwake) source.Play();
+		}
+
+		/// OnEnable again for the scripts woken before; Wake runs the first Awake and OnEnable.
+		internal static void Enable(GameObject g) {
+			if (building || !g.inScene || !g.activeInHierarchy) return;
+			foreach (Component c in g.components.ToArray()) {
+				if (c is MonoBehaviour m && m.awoken && m.enabled) m.Send("OnEnable");
+			}
+			foreach (Transform child in g.transform.children.ToArray()) Enable(child.gameObject);
 		}
 
 		internal static void Disable(GameObject g) {
