@@ -17,9 +17,8 @@ public class CarToggle : MonoBehaviour {	//This class is associated to the Toggl
 		myToggle = GetComponent<Toggle> ();
 	}
 
-	void Start () {
-		// This subscribes in Start but unsubscribes in OnDisable. If the object is disabled and
-		// then re-enabled, Start does not run again, so the handler is not re-added.
+	void OnEnable () {
+		// Subscribes and refreshes each time the toggle is enabled, as OnDisable unsubscribes.
 		GameController.getInstance ().onCarUnlocked += new GameController.CarUnockedHandler (Unlock);
 		if (GameController.getInstance ().isLocked (car)) {		//If the car shown by the toggle is locked, it cannot be clicked and has a Lock image on top of it.
 			myToggle.interactable = false;

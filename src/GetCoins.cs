@@ -10,9 +10,10 @@ public class GetCoins : MonoBehaviour {
         myText = GetComponent<Text>();
 	}
 
-    void Start()
+    void OnEnable()
     {
-        // Shows the balance now and on every coin change. The handler is removed on disable.
+        // Shows the balance now and on every coin change. The handler is removed on disable and
+        // added again on enable.
         getCoins();
         GameController.getInstance().onCoinsAdd += getCoins;
     }

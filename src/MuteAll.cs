@@ -6,7 +6,6 @@ public class MuteAll : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 
-        PlayerPrefs.DeleteAll();
 	
 	}
 

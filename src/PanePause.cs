@@ -17,11 +17,13 @@ public class PanePause : MonoBehaviour {
 
     public void Pause()
     {
+        StopAllCoroutines();
         StartCoroutine(pause());
     }
 
     public void UnPause()
     {
+        StopAllCoroutines();
         StartCoroutine(unPause());
     }
 

@@ -11,9 +11,10 @@ public class RegisterMusic : MonoBehaviour {
 
     void Start()
     {
-        // Mirrors later music mute changes on this source. It unsubscribes on disable so the
-        // persistent controller keeps no stale handler.
+        // Applies the current mute state, then mirrors later music mute changes on this source. It
+        // unsubscribes on disable so the persistent controller keeps no stale handler.
         GameController.getInstance().onMusicMute += MuteMusic;
+        MuteMusic(GameController.getInstance().isMusicMuted);
     }
 
     void OnDisable()

@@ -8,12 +8,13 @@ public class RegisterSound : MonoBehaviour {
     void Awake()
     {
         source = GetComponent<AudioSource>();
-        // Applies the current mute state at once, then follows later changes until disabled.
-        MuteSound(GameController.getInstance().isSoundMuted);
     }
 
-    void Start()
+    void OnEnable()
     {
+        // Applies the current mute state each time it is enabled, then follows later changes until
+        // disabled.
+        MuteSound(GameController.getInstance().isSoundMuted);
         GameController.getInstance().onSoundMute += MuteSound;
     }
 

@@ -67,7 +67,7 @@ public class ShareImg : MonoBehaviour {
             File.WriteAllBytes(filename, bytes);
             Debug.Log(string.Format("Took screenshot to: {0}", filename));
 
-            AndroidSocialGate.StartShareIntent("Share", "I achieved x ms in this awesome game, can you beat it? Download now! https://play.google.com/store/apps/details?id=com.example.app", screenShot, string.Empty);
+            AndroidSocialGate.StartShareIntent("Share", "I achieved " + GameObject.FindGameObjectWithTag("Distance").GetComponent<GetDistance>().getActualDistance() + " mts in this awesome game, can you beat it? Download now! https://play.google.com/store/apps/details?id=com.example.app", screenShot, string.Empty);
 
             takeHiResShot = false;
         }

@@ -16,7 +16,7 @@ public class StageToggle : MonoBehaviour {
 	}
 
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		GameController.getInstance().onStageUnlocked += Unlock;
 		if(GameController.getInstance().isLocked(stage))
 		{

@@ -12,7 +12,7 @@ public class UpgradeButton : MonoBehaviour {
     private Text txtCost;
 
     // Use this for initialization
-    void Start () {
+    void OnEnable () {
 
         GameController.getInstance().onUpgradeLevel += onUpgrade;
         refresh(this.upgrade);

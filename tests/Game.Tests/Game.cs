@@ -34,6 +34,13 @@ static class Game {
 
 	public static string Screen() { return screens[Array.FindIndex(markers, m => GameObject.Find(m) != null)]; }
 
+	/// Hides the screen object NAME and shows it again.
+	public static void HideAndShow(string name) {
+		GameObject g = GameObject.Find(name);
+		g.SetActive(false);
+		g.SetActive(true);
+	}
+
 	/// The car's body (child 0 of the clone).
 	public static Transform Body() { return GameObject.FindGameObjectWithTag("Instantiator").GetComponent<Instantiator>().GetCarTransform(); }
 

@@ -19,17 +19,19 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void StartReadsTheSavedWalletAndLocksThenMuteAllClearsThem() {
+	public void StartReadsTheSavedWalletAndLocksAndMuteAllKeepsThem() {
 		Boot();
 		Host.Reset();
 		PlayerPrefs.SetInt("Coins", 700);
 		PlayerPrefs.SetInt("MADMARS_LOCKED", 0);
+		PlayerPrefs.SetInt("MEGABOYENGINE", 3);
 		Application.LoadLevel(0);
 		Assert.Equal(700, Controller.getCoins());
 		Assert.False(Controller.isLocked(GameController.Cars.MADMARS));
 		Assert.True(Controller.isLocked(GameController.Cars.DOCEMMET));
 		Assert.True(Controller.isLocked(GameController.Cars.MEGABOY));
-		Assert.Equal(0, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(700, PlayerPrefs.GetInt("Coins"));
+		Assert.Equal(3, PlayerPrefs.GetInt("MEGABOYENGINE"));
 	}
 
 	[Fact]
@@ -55,7 +57,9 @@ public class MenuTests {
 
 	[Fact]
 	public void WalletFollowsAddAndRemove() {
-		Boot("tap Start", "tap AddCoins");
+		Boot("tap Start");
+		HideAndShow("Coins");
+		Run("tap AddCoins");
 		Assert.Equal("50000", Shown("Coins"));
 		Assert.Equal(50000, PlayerPrefs.GetInt("Coins"));
 		Run("tap RemoveCoins");
@@ -79,7 +83,9 @@ public class MenuTests {
 
 	[Fact]
 	public void BuyingACarTakesThePriceAndOpensItsToggle() {
-		Boot("tap Start", "tap MADMARS_Lock", "wait 1");
+		Boot("tap Start");
+		HideAndShow("MADMARS");
+		Run("tap MADMARS_Lock", "wait 1");
 		Assert.Equal("Unlock MAD MARS?", Shown("Title"));
 		Assert.Equal("UNLOCK PRICE: 100000 coins | YOU NEED: 100000 coins", Shown("Costs"));
 		Assert.Equal("disabled", Shown("Buy"));
@@ -115,6 +121,7 @@ public class MenuTests {
 		Assert.Equal("Unlock JURASSIC WORLD?", Shown("Title"));
 		Assert.Equal("UNLOCK PRICE: 150000 coins | YOU NEED: 100000 coins", Shown("Costs"));
 		Assert.Equal("disabled", Shown("Buy"));
+		HideAndShow("HILLVALLEY");
 		Run("tap HILLVALLEY_Lock", "wait 1", "tap Buy", "wait 1");
 		Assert.Equal("15000", Shown("Coins"));
 		Assert.Null(Shown("HILLVALLEY_Lock"));
@@ -132,6 +139,7 @@ public class MenuTests {
 		Assert.Equal("Upgrade ENGINE?", Shown("Title"));
 		Assert.StartsWith("The enhanced parts of the engine", Shown("Desc"));
 		Assert.Equal("YOU CAN AFFORD IT!", Shown("Costs"));
+		HideAndShow("ENGINE");
 		Run("tap Upgrade");
 		Assert.Equal("LEVEL 2/8", Shown("ENGINE_Level"));
 		Assert.Equal("COST 12000", Shown("ENGINE_Cost"));
